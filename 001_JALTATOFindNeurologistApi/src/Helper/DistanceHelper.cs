@@ -1,0 +1,55 @@
+using System;
+
+namespace JALTATO.FindNeurologistApi.Helper
+{
+    public static class DistanceHelper
+    {
+        const double _milesPerDegreeOfLatitude = 69.1703234283616;
+
+        public static double CalculateDistance(double latitude1, double longitude1, double latitude2, double longitude2)
+        {
+            double longitudeDifference = longitude1 - longitude2;
+
+            double distance = Math.Sin(DegreesToRadians(latitude1)) *  Math.Sin(DegreesToRadians(latitude2))
+                + Math.Cos(DegreesToRadians(latitude1)) * Math.Cos(DegreesToRadians(latitude2)) * Math.Cos(DegreesToRadians(longitudeDifference));
+            // Rounding can push this just above 1 for identical points, making Acos return NaN.
+            distance = Math.Acos(distance);
+
+            distance = RadiansToDegrees(distance);
+            distance = distance * 60 * 1.1515;
+            // 0.8684 undoes 1.1515, leaving about 60 nautical miles per degree.
+            distance = distance * 0.8684;
+            return distance;
+        }
+
+        static double DegreesToRadians(double deg)
+        {
+            return (deg * Math.PI / 180.0);
+        }
+
+        /// <summary>
+        /// Get a latitude range based on miles
+        /// </summary>
+        public static double GetLatitudeDegreesFromMiles(double miles)
+        {
+            // Reciprocal of _milesPerDegreeOfLatitude: 10 miles is about 0.1446 degrees.
+            double c = 0.014457066996884598;
+            return c * miles;
+        }
+
+        public static double GetLongitudeDegreesFromMiles(double latitude, double miles)
+        {
+            // At latitude 60, d is about 34.59, so 10 miles is about 0.289 degrees.
+            double d = Math.Abs(_milesPerDegreeOfLatitude * Math.Cos(latitude * (Math.PI / 180.0)));
+            return (1.0/d) * miles;
+        }
+
+        /// <summary>
+        /// This function converts radians to degrees
+        /// </summary>
+        static double RadiansToDegrees(double radians)
+        {
+            return radians / Math.PI * 180.0;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Cirrious.MvvmCross.ViewModels;
+
+namespace JALTATO.FindNeurologistApi.ViewModels
+{
+	/// <summary>
+	/// Empty hint type; its type alone marks the request for the presenter.
+	/// </summary>
+	public class ReplacePresentationHint : MvxPresentationHint
+	{
+	}
+}
