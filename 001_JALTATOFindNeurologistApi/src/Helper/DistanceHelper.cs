@@ -12,13 +12,10 @@ namespace JALTATO.FindNeurologistApi.Helper
 
             double distance = Math.Sin(DegreesToRadians(latitude1)) *  Math.Sin(DegreesToRadians(latitude2))
                 + Math.Cos(DegreesToRadians(latitude1)) * Math.Cos(DegreesToRadians(latitude2)) * Math.Cos(DegreesToRadians(longitudeDifference));
-            // Rounding can push this just above 1 for identical points, making Acos return NaN.
-            distance = Math.Acos(distance);
+            distance = Math.Acos(Math.Clamp(distance, -1.0, 1.0));
 
             distance = RadiansToDegrees(distance);
             distance = distance * 60 * 1.1515;
-            // 0.8684 undoes 1.1515, leaving about 60 nautical miles per degree.
-            distance = distance * 0.8684;
             return distance;
         }
 
