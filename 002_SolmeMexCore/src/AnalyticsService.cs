@@ -8,7 +8,7 @@ namespace SolmeMex.Core
     /// Sends usage events to Xamarin Insights, one event name per screen or action, with the viewed
     /// item as a property.
     /// </summary>
-    public class AnalyticsService : IAnalyticsService
+    public class AnalyticsService : IAnalyticsService, JALTATO.FindNeurologistApi.IAnalyticsService
     {
         public AnalyticsService()
         {
@@ -68,9 +68,7 @@ namespace SolmeMex.Core
 
         public void NeurologistResultsView(SearchCriteria criteria)
         {
-            // Uses the same event name as the search view, so results and searches are counted
-            // together; only the City, CityOrZip and Zip properties tell them apart.
-            var methodName = "NeurologistSearchView";
+            var methodName = "NeurologistResultsView";
             // A null criteria throws here before anything is tracked.
             Dictionary<string, string> dic = new Dictionary<string, string>() {
                 { "City", criteria.City} ,

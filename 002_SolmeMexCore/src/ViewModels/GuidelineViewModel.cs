@@ -30,6 +30,7 @@ namespace SolmeMex.Core.ViewModels
 
         private MvxCommand<ContentElementModel> _navigateExternalCommand;
         private MvxCommand<ContentElementModel> _navigateInternalCommand;
+        private MvxCommand<ContentElementModel> _changeContentCommand;
         private MvxCommand<ContentElementModel> _navigateDetailViewCommand;
     	private MvxCommand<ContentElementModel> _navigateFigureZoomViewCommand;
         private IAnalyticsService _analyticsService;
@@ -43,16 +44,12 @@ namespace SolmeMex.Core.ViewModels
 	        _analyticsService = analyticsService;
 	    }
 
-		/// <summary>
-		/// This property and NavigateInternalCommand share one backing field. Whichever getter runs
-		/// first decides which handler both properties return.
-		/// </summary>
 		public ICommand ChangeContentCommand
 		{
 			get
 			{
-				_navigateInternalCommand = _navigateInternalCommand ?? new MvxCommand<ContentElementModel>(ChangeContent);
-				return _navigateInternalCommand;
+				_changeContentCommand = _changeContentCommand ?? new MvxCommand<ContentElementModel>(ChangeContent);
+				return _changeContentCommand;
 			}
 		}
 
