@@ -464,6 +464,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f020097
 			public const int cast_ic_notification_on = 2130837655;
 
+			// aapt resource value: 0x7f0200fc
+			public const int clinician_summary = 2130837756;
+
 			// aapt resource value: 0x7f020098
 			public const int common_full_open_on_phone = 2130837656;
 
@@ -749,6 +752,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f0200f6
 			public const int neurologist_search_list_selector = 2130837750;
 
+			// aapt resource value: 0x7f0200fd
+			public const int patient_summary = 2130837757;
+
 			// aapt resource value: 0x7f0200f7
 			public const int powered_by_google_dark = 2130837751;
 
@@ -912,6 +918,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f090088
 			public const int copyright = 2131296392;
 
+			// aapt resource value: 0x7f0900bd
+			public const int current_location_checkbox = 2131296445;
+
 			// aapt resource value: 0x7f0900a1
 			public const int current_location_label = 2131296417;
 
@@ -929,6 +938,9 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f09008e
 			public const int default_control_frame = 2131296398;
+
+			// aapt resource value: 0x7f0900be
+			public const int detail_subspecialties = 2131296446;
 
 			// aapt resource value: 0x7f090034
 			public const int dialog = 2131296308;
@@ -987,6 +999,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f090096
 			public const int disconnect = 2131296406;
 
+			// aapt resource value: 0x7f0900bf
+			public const int distance_label = 2131296447;
+
 			// aapt resource value: 0x7f090018
 			public const int donate_with_google = 2131296280;
 
@@ -1013,6 +1028,30 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f090085
 			public const int figure = 2131296389;
+
+			// aapt resource value: 0x7f0900c0
+			public const int figureClose = 2131296448;
+
+			// aapt resource value: 0x7f0900c1
+			public const int figureCopyright = 2131296449;
+
+			// aapt resource value: 0x7f0900c2
+			public const int figureDescriptionTxt = 2131296450;
+
+			// aapt resource value: 0x7f0900c3
+			public const int figureExpand = 2131296451;
+
+			// aapt resource value: 0x7f0900c4
+			public const int figureImageExpand = 2131296452;
+
+			// aapt resource value: 0x7f0900c5
+			public const int figureImageSmall = 2131296453;
+
+			// aapt resource value: 0x7f0900c6
+			public const int figureSubtitleTxt = 2131296454;
+
+			// aapt resource value: 0x7f0900c7
+			public const int figureTitleTxt = 2131296455;
 
 			// aapt resource value: 0x7f0900bc
 			public const int figure_close_btn = 2131296444;
@@ -1062,6 +1101,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f090040
 			public const int image = 2131296320;
 
+			// aapt resource value: 0x7f0900c8
+			public const int imageView = 2131296456;
+
 			// aapt resource value: 0x7f09007b
 			public const int image_view = 2131296379;
 
@@ -1070,6 +1112,9 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f0900a0
 			public const int last_name_Label = 2131296416;
+
+			// aapt resource value: 0x7f0900c9
+			public const int lastnamesearchtextbox = 2131296457;
 
 			// aapt resource value: 0x7f09007a
 			public const int left_drawer = 2131296378;
@@ -1088,6 +1133,15 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f090099
 			public const int map = 2131296409;
+
+			// aapt resource value: 0x7f0900ca
+			public const int map_button_view = 2131296458;
+
+			// aapt resource value: 0x7f0900cb
+			public const int map_container_view = 2131296459;
+
+			// aapt resource value: 0x7f0900cc
+			public const int map_detail_layout = 2131296460;
 
 			// aapt resource value: 0x7f090098
 			public const int map_layout = 2131296408;
@@ -1124,6 +1178,9 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f09009a
 			public const int name_label = 2131296410;
+
+			// aapt resource value: 0x7f0900cd
+			public const int neurologist_detail_phone_button = 2131296461;
 
 			// aapt resource value: 0x7f090032
 			public const int never = 2131296306;
@@ -1163,6 +1220,9 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f0900a2
 			public const int radio_group = 2131296418;
+
+			// aapt resource value: 0x7f0900ce
+			public const int realtabcontent = 2131296462;
 
 			// aapt resource value: 0x7f090084
 			public const int relativeLayout1 = 2131296388;
@@ -1248,6 +1308,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f09001d
 			public const int slide = 2131296285;
 
+			// aapt resource value: 0x7f0900cf
+			public const int sort_spinner = 2131296463;
+
 			// aapt resource value: 0x7f090008
 			public const int split_action_bar = 2131296264;
 
@@ -1278,6 +1341,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f090063
 			public const int submit_area = 2131296355;
 
+			// aapt resource value: 0x7f0900d0
+			public const int subpecialty_text_view = 2131296464;
+
 			// aapt resource value: 0x7f0900aa
 			public const int subspecialty_label = 2131296426;
 
@@ -1295,6 +1361,9 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f090025
 			public const int tabMode = 2131296293;
+
+			// aapt resource value: 0x7f0900d1
+			public const int tab_buttons = 2131296465;
 
 			// aapt resource value: 0x7f090021
 			public const int terrain = 2131296289;
@@ -1331,6 +1400,12 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f090046
 			public const int topPanel = 2131296326;
+
+			// aapt resource value: 0x7f0900d2
+			public const int tvFullGuideline = 2131296466;
+
+			// aapt resource value: 0x7f0900d3
+			public const int tvShortGuideline = 2131296467;
 
 			// aapt resource value: 0x7f090009
 			public const int up = 2131296265;
@@ -1388,6 +1463,21 @@ namespace SolmeMex.Droid
 		public class Layout
 		{
 			
+			// aapt resource value: 0x7f03005b
+			public const int ActionBarTitle = 2130903131;
+
+			// aapt resource value: 0x7f03005c
+			public const int GuidelineFooterView = 2130903132;
+
+			// aapt resource value: 0x7f03005d
+			public const int ImageElementView = 2130903133;
+
+			// aapt resource value: 0x7f03005e
+			public const int NeurologistDetailActivity = 2130903134;
+
+			// aapt resource value: 0x7f03005f
+			public const int NeurologistTabFragment = 2130903135;
+
 			// aapt resource value: 0x7f030000
 			public const int abc_action_bar_title_item = 2130903040;
 
@@ -1502,6 +1592,9 @@ namespace SolmeMex.Droid
 			// aapt resource value: 0x7f030025
 			public const int dialog_floatimage = 2130903077;
 
+			// aapt resource value: 0x7f030060
+			public const int dialog_host_fragment = 2130903136;
+
 			// aapt resource value: 0x7f030026
 			public const int dialog_html = 2130903078;
 
@@ -1579,6 +1672,12 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f03003f
 			public const int figure_layout = 2130903103;
+
+			// aapt resource value: 0x7f030061
+			public const int figure_layout_action = 2130903137;
+
+			// aapt resource value: 0x7f030062
+			public const int map_view_fragment = 2130903138;
 
 			// aapt resource value: 0x7f030040
 			public const int mr_media_route_chooser_dialog = 2130903104;
@@ -1660,6 +1759,9 @@ namespace SolmeMex.Droid
 
 			// aapt resource value: 0x7f03005a
 			public const int support_simple_spinner_dropdown_item = 2130903130;
+
+			// aapt resource value: 0x7f030063
+			public const int tool_type_header = 2130903139;
 			
 			static Layout()
 			{
@@ -1683,6 +1785,25 @@ namespace SolmeMex.Droid
 			}
 			
 			private Raw()
+			{
+			}
+		}
+		
+		public class String
+		{
+			
+			// aapt resource value: 0x7f0b0000
+			public const int drawer_close = 2131427328;
+
+			// aapt resource value: 0x7f0b0001
+			public const int drawer_open = 2131427329;
+			
+			static String()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String()
 			{
 			}
 		}

@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using CrossUI.Droid;
 using CrossUI.Droid.Dialog.Elements;
-using SolmeMex.Core.Helper;
 using Android.Text.Method;
 using Android.Text;
 

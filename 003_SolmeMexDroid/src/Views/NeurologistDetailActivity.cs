@@ -41,6 +41,8 @@ namespace SolmeMex.Droid.Views
             ActionBar.SetCustomView(Resource.Layout.ActionBarTitle);
 
             var vm = (NeurologistDetailViewModel)ViewModel;
+            FindViewById<TextView>(Resource.Id.name_label).Text = vm.CurrentNeurologist.Name;
+            FindViewById<TextView>(Resource.Id.address_label).Text = vm.CurrentNeurologist.AddressLine1 + ", " + vm.CurrentNeurologist.AddressLine2;
 
             _mapLayout = FindViewById<LinearLayout>(Resource.Id.map_detail_layout);
             var mapButton = FindViewById<Button>(Resource.Id.map_button_view);
@@ -71,6 +73,8 @@ namespace SolmeMex.Droid.Views
             {
                 phoneButton.Visibility = ViewStates.Gone;
             }
+            phoneButton.Text = "Call " + vm.CurrentNeurologist.PhoneFormatted;
+            phoneButton.Click += (s, e) => vm.CallNeurologistCommand.Execute(null);
 
             var subSpecialtiesLayout = FindViewById<LinearLayout>(Resource.Id.detail_subspecialties);
             if (vm.CurrentNeurologist.HasSubSpecialtyList)

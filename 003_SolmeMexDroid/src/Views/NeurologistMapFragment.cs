@@ -104,11 +104,11 @@ namespace SolmeMex.Droid.Views
 		{
 			base.OnResume();
 
-			// The map handlers are attached on each resume until the first camera change sets
-			// _mapInitialized, so they may be attached more than once before that.
 			if (!_mapInitialized)
 			{
+				_mapFragment.Map.CameraChange -= MapOnCameraChange;
 				_mapFragment.Map.CameraChange += MapOnCameraChange;
+				_mapFragment.Map.InfoWindowClick -= MapOnInfoWindowClick;
 				_mapFragment.Map.InfoWindowClick += MapOnInfoWindowClick;
 			}
 		}
@@ -157,7 +157,10 @@ namespace SolmeMex.Droid.Views
 			var cameraUpdate =
 				CameraUpdateFactory.NewLatLngBounds(coordinatesList.GetLatLngBounds(), 70);
 
-			_mapFragment.Map.AnimateCamera(cameraUpdate);
+			if (animate)
+				_mapFragment.Map.AnimateCamera(cameraUpdate);
+			else
+				_mapFragment.Map.MoveCamera(cameraUpdate);
 		}
 
 		private void UpdateMap(bool animate = true)

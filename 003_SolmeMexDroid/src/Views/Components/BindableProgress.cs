@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.App;
-using SolmeMex.Core.Helper;
 
 namespace SolmeMex.Droid.Views.Components
 {
