@@ -22,7 +22,7 @@ namespace SolmeMex.Tests
     /// Starts the core as the app does (plugins, App.Initialize) on a fresh container and a
     /// temporary database, with recording stand-ins for what the phone does.
     /// </summary>
-    public class TestApp : IMvxViewDispatcher, IMvxWebBrowserTask, IMvxPhoneCallTask, IUserInteraction, IMvxLocationWatcher, IAppSettings
+    public class TestApp : IMvxViewDispatcher, IMvxWebBrowserTask, IMvxPhoneCallTask, IUserInteraction, IMvxLocationWatcher
     {
         public readonly List<object> Navigation = new List<object>();
         public readonly List<string> Phone = new List<string>();
@@ -39,7 +39,7 @@ namespace SolmeMex.Tests
             Mvx.RegisterSingleton<IMvxPhoneCallTask>(this);
             Mvx.RegisterSingleton<IUserInteraction>(this);
             Mvx.RegisterSingleton<IMvxLocationWatcher>(this);
-            Mvx.RegisterSingleton<IAppSettings>(this);
+            Mvx.RegisterSingleton<IAppSettings>(new SolmeMex.Droid.AndroidAppSettings());
             new Cirrious.MvvmCross.Plugins.Messenger.PluginLoader().EnsureLoaded();
             new Cirrious.MvvmCross.Plugins.Json.PluginLoader().EnsureLoaded();
             new Cirrious.MvvmCross.Plugins.ResourceLoader.PluginLoader().EnsureLoaded();
@@ -48,8 +48,6 @@ namespace SolmeMex.Tests
             if (position != null)
                 Gps(position[0], position[1]);
         }
-
-        public bool UseTopViewModel { get { return true; } }
 
         public MvxViewModelRequest LastRequest { get { return Navigation.FindLast(n => n is MvxViewModelRequest) as MvxViewModelRequest; } }
 
