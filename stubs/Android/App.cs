@@ -32,7 +32,6 @@ namespace Android.App
     public class Activity : Context
     {
         internal int Level;
-        bool _stopped, _postCreated;
         FrameLayout _content;
         ActionBar _actionBar;
         Window _window;
@@ -41,9 +40,7 @@ namespace Android.App
 
         public Intent Intent { get; set; }
 
-        public bool IsFinishing { get; private set; }
-
-        internal FrameLayout Content => _content ?? (_content = new FrameLayout(this) { Id = Android.Resource.Id.Content });
+        internal FrameLayout Content => _content ?? (_content = new FrameLayout(this));
 
         public ActionBar ActionBar => _actionBar ?? (_actionBar = new ActionBar(this));
 
@@ -51,7 +48,7 @@ namespace Android.App
 
         public LayoutInflater LayoutInflater => _inflater ?? (_inflater = new LayoutInflater(this, FragmentManager));
 
-        public FragmentManager FragmentManager => _fragments ?? (_fragments = new Android.Support.V4.App.FragmentManager(this, null));
+        public FragmentManager FragmentManager => _fragments ?? (_fragments = new FragmentManager(this, null));
 
         public void SetContentView(int layoutResID)
         {
@@ -65,14 +62,10 @@ namespace Android.App
             Content.AddView(view);
         }
 
-        public T FindViewById<T>(int id) where T : View => (T)Content.FindViewById(id);
+        public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnPostCreate(Bundle savedInstanceState) { }
-        protected virtual void OnRestart() { }
-        protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnNewIntent(Intent intent) { }
@@ -81,13 +74,7 @@ namespace Android.App
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
-        public void Finish()
-        {
-            if (IsFinishing)
-                return;
-            IsFinishing = true;
-            Device.Current.Post(() => Device.Current.Remove(this));
-        }
+        public void Finish() => Device.Current.Post(() => Device.Current.Remove(this));
 
         internal void NewIntent(Intent intent) => OnNewIntent(intent);
 
@@ -102,35 +89,18 @@ namespace Android.App
                     FragmentManager.Level = 1;
                     OnCreate(null);
                     FragmentManager.MoveTo(2);
+                    OnPostCreate(null);
                 }
-                else if (Level == 2)
-                {
-                    if (_stopped)
-                        OnRestart();
-                    OnStart();
-                    if (!_postCreated)
-                        OnPostCreate(null);
-                    _postCreated = true;
-                }
-                else
-                {
-                    OnResume();
+                else if (Level == 3)
                     FragmentManager.MoveTo(3);
-                }
             }
             while (Level > level)
             {
                 Level--;
                 if (Level == 2)
-                {
                     FragmentManager.MoveTo(2);
-                    OnPause();
-                }
                 else if (Level == 1)
-                {
-                    _stopped = true;
                     OnStop();
-                }
                 else
                 {
                     FragmentManager.MoveTo(0);
@@ -144,7 +114,6 @@ namespace Android.App
     public enum ActionBarDisplayOptions
     {
         HomeAsUp = 4,
-        ShowTitle = 8,
         ShowCustom = 16,
     }
 
@@ -162,7 +131,7 @@ namespace Android.App
 
         internal View CustomView { get; private set; }
 
-        internal ActionBarDisplayOptions DisplayOptions { get; private set; } = ActionBarDisplayOptions.ShowTitle;
+        internal ActionBarDisplayOptions DisplayOptions { get; private set; }
 
         internal bool IsShowing { get; private set; } = true;
 
@@ -189,13 +158,11 @@ namespace Android.App
 
         public Activity Activity => Manager?.Host;
 
-        public FragmentManager ChildFragmentManager => Child ?? (Child = new Android.Support.V4.App.FragmentManager(Activity, this) { Level = Level });
+        public FragmentManager ChildFragmentManager => Child ?? (Child = new FragmentManager(Activity, this) { Level = Level });
 
         internal LayoutInflater Inflater => _inflater ?? (_inflater = new LayoutInflater(Activity, ChildFragmentManager));
 
         public View View { get; internal set; }
-
-        internal string Tag { get; set; }
 
         internal bool IsHidden { get; set; }
 
@@ -205,9 +172,7 @@ namespace Android.App
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnResume() { }
-        public virtual void OnPause() { }
         public virtual void OnDestroyView() { }
-        public virtual void OnDestroy() { }
 
         internal virtual void AfterViewCreated() { }
     }
@@ -230,7 +195,7 @@ namespace Android.App
         public Fragment FindFragmentById(int id) => Fragments.LastOrDefault(f => f.ContainerId == id);
 
         /// <summary>Adds ('a'), replaces ('p'), hides ('h') or shows ('s') a fragment.</summary>
-        internal void Run(char kind, Fragment f, int containerId, string tag)
+        internal void Run(char kind, Fragment f, int containerId)
         {
             if (kind == 'p')
             {
@@ -243,7 +208,6 @@ namespace Android.App
             if (kind == 'a' || kind == 'p')
             {
                 f.ContainerId = containerId;
-                f.Tag = tag;
                 Fragments.Add(f);
                 Move(f, Level);
                 return;
@@ -283,7 +247,7 @@ namespace Android.App
                 }
                 else if (f.Level == 2)
                 {
-                    CreateView(f, (Parent == null ? Host.Content : Parent.View).FindViewById(f.ContainerId) as ViewGroup);
+                    CreateView(f, (Parent == null ? Host.Content : Parent.View).Find(f.ContainerId) as ViewGroup);
                     f.OnActivityCreated(null);
                 }
                 else
@@ -294,16 +258,12 @@ namespace Android.App
             {
                 f.Child?.MoveTo(f.Level - 1);
                 f.Level--;
-                if (f.Level == 2)
-                    f.OnPause();
-                else if (f.Level == 1)
+                if (f.Level == 1)
                 {
                     f.OnDestroyView();
                     f.View?.Parent?.RemoveView(f.View);
                     f.View = null;
                 }
-                else
-                    f.OnDestroy();
             }
         }
 
@@ -333,13 +293,13 @@ namespace Android.App
             _manager = manager;
         }
 
-        FragmentTransaction Step(char kind, Fragment fragment, int containerId = 0, string tag = null)
+        FragmentTransaction Step(char kind, Fragment fragment, int containerId = 0)
         {
-            _steps.Add(() => _manager.Run(kind, fragment, containerId, tag));
+            _steps.Add(() => _manager.Run(kind, fragment, containerId));
             return this;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Step('a', fragment, containerViewId, tag);
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Step('a', fragment, containerViewId);
 
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Step('p', fragment, containerViewId);
 

@@ -29,7 +29,6 @@ namespace Android.Content
     public enum ActivityFlags
     {
         ClearTop = 0x4000000,
-        NewTask = 0x10000000,
         SingleTop = 0x20000000,
     }
 
@@ -67,17 +66,17 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value)
         {
-            Extras.PutString(name, value);
+            Extras[name] = value;
             return this;
         }
 
-        public string GetStringExtra(string name) => Extras.GetString(name);
+        public string GetStringExtra(string name) => Extras[name] as string;
     }
 }
 
 namespace Android.Content.PM
 {
-    public enum LaunchMode { Multiple, SingleTop }
+    public enum LaunchMode { SingleTop = 1 }
 
     public enum ScreenOrientation { Portrait = 1 }
 }
@@ -108,10 +107,6 @@ namespace Android.OS
             get => _values.TryGetValue(key, out var value) ? value : null;
             set => _values[key] = value;
         }
-
-        public void PutString(string key, string value) => _values[key] = value;
-
-        public string GetString(string key) => this[key] as string;
     }
 }
 
@@ -119,10 +114,17 @@ namespace Android.Net
 {
     public class Uri : Java.Lang.Object
     {
-        Uri(string text) : base(text) { }
+        readonly string _text;
+
+        Uri(string text)
+        {
+            _text = text;
+        }
 
         public static Uri Parse(string uriString) => new Uri(uriString);
 
-        public string Scheme => ToString().Split(':')[0];
+        public string Scheme => _text.Split(':')[0];
+
+        public override string ToString() => _text;
     }
 }

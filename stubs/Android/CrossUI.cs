@@ -37,7 +37,6 @@ namespace CrossUI.Droid.Dialog.Enums
     public enum UITableViewCellAccessory
     {
         None,
-        DisclosureIndicator,
     }
 }
 
@@ -63,7 +62,7 @@ namespace CrossUI.Droid.Dialog.Elements
 
         public ICommand SelectedCommand { get; set; }
 
-        public View GetView(Context context, View convertView, ViewGroup parent)
+        public View GetView(Context context, ViewGroup parent)
         {
             Context = context;
             var cell = GetViewImpl(context, parent);
@@ -84,13 +83,19 @@ namespace CrossUI.Droid.Dialog.Elements
 
         protected virtual void UpdateCaptionDisplay(View cell)
         {
+            SetText(cell, false, Caption);
+        }
+
+        internal void SetText(View cell, bool valueField, string text)
+        {
             if (cell == null)
                 return;
             TextView label;
             TextView value;
             DroidResources.DecodeStringElementLayout(Context, cell, out label, out value);
-            if (label != null)
-                label.Text = Caption;
+            var field = valueField ? value : label;
+            if (field != null)
+                field.Text = text;
         }
 
         public virtual void Selected()
@@ -110,7 +115,7 @@ namespace CrossUI.Droid.Dialog.Elements
     public class StringElement : Element
     {
         public StringElement(string caption, string value, string layoutName)
-            : base(caption, layoutName ?? "dialog_labelfieldright")
+            : base(caption, layoutName)
         {
             Value = value;
         }
@@ -119,7 +124,7 @@ namespace CrossUI.Droid.Dialog.Elements
 
         public float FontSize { get; set; }
 
-        public UITableViewCellAccessory Accessory { get; set; } = UITableViewCellAccessory.DisclosureIndicator;
+        public UITableViewCellAccessory Accessory { get; set; }
 
         protected virtual string Format(string value)
         {
@@ -134,13 +139,7 @@ namespace CrossUI.Droid.Dialog.Elements
 
         protected virtual void UpdateDetailDisplay(View cell)
         {
-            if (cell == null)
-                return;
-            TextView label;
-            TextView value;
-            DroidResources.DecodeStringElementLayout(Context, cell, out label, out value);
-            if (value != null)
-                value.Text = Format(Value);
+            SetText(cell, true, Format(Value));
         }
     }
 
@@ -242,30 +241,24 @@ namespace CrossUI.Droid.Dialog
     public class DialogAdapter : BaseAdapter
     {
         private readonly Context _context;
+        private readonly RootElement _root;
 
         public DialogAdapter(Context context, RootElement root, ListView listView)
         {
             _context = context;
-            Root = root;
-            Root.Changed += NotifyDataSetChanged;
+            _root = root;
+            _root.Changed += NotifyDataSetChanged;
             listView.ItemClick += (sender, e) => ElementAt(e.Position).Selected();
         }
 
-        public RootElement Root { get; private set; }
-
         public Element ElementAt(int position)
         {
-            return Root.Sections.SelectMany(s => s.Elements).ElementAt(position);
+            return _root.Sections.SelectMany(s => s.Elements).ElementAt(position);
         }
 
         public override int Count
         {
-            get { return Root.Sections.Sum(s => s.Elements.Count); }
-        }
-
-        public override Java.Lang.Object GetItem(int position)
-        {
-            return null;
+            get { return _root.Sections.Sum(s => s.Elements.Count); }
         }
 
         public override long GetItemId(int position)
@@ -275,7 +268,7 @@ namespace CrossUI.Droid.Dialog
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            return ElementAt(position).GetView(_context, convertView, parent);
+            return ElementAt(position).GetView(_context, parent);
         }
     }
 }

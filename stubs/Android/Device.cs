@@ -52,10 +52,10 @@ namespace AndroidStandIn
         Action<MvxGeoLocation> _onLocation;
         MvxGeoLocation _location;
 
-        Device(Assembly app, string baseDirectory)
+        Device(Assembly app)
         {
             App = app;
-            Res = new ResourceTable(app, baseDirectory);
+            Res = new ResourceTable(app, Path.GetDirectoryName(app.Location));
         }
 
         public static Device Current { get; private set; }
@@ -70,10 +70,10 @@ namespace AndroidStandIn
         /// <summary>The back stack, bottom first.</summary>
         public IReadOnlyList<Activity> Activities => _stack;
 
-        /// <summary>Resources/ and Assets/ are read from baseDirectory, by default the app assembly's folder.</summary>
-        public static Device Start(Assembly app, string baseDirectory = null)
+        /// <summary>Resources/ and Assets/ are read from the app assembly's folder.</summary>
+        public static Device Start(Assembly app)
         {
-            var device = Current = new Device(app, baseDirectory ?? Path.GetDirectoryName(app.Location));
+            var device = Current = new Device(app);
             MvxResourceLoader.AssetsFolder = device.Res.AssetPath("");
             var main = app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             device.Run(() => device.StartActivity(new Intent(device.ApplicationContext, main)));
@@ -183,7 +183,7 @@ namespace AndroidStandIn
         /// <summary>The phone's position from now on; a started location watcher hears of it.</summary>
         public void Gps(double latitude, double longitude) => Run(() =>
         {
-            _location = new MvxGeoLocation { Coordinates = new MvxCoordinates { Latitude = latitude, Longitude = longitude }, Timestamp = DateTimeOffset.Now };
+            _location = new MvxGeoLocation { Coordinates = new MvxCoordinates { Latitude = latitude, Longitude = longitude } };
             _onLocation?.Invoke(_location);
         });
 
@@ -426,8 +426,6 @@ namespace AndroidStandIn
 
         public override void OperationCompleted() => Signal(() => _operations--);
 
-        public override SynchronizationContext CreateCopy() => this;
-
         public void Stop() => Signal(() => _stopped = true);
 
         /// <summary>Waits until idle, then throws what the UI thread threw meanwhile.</summary>
@@ -546,7 +544,6 @@ namespace AndroidStandIn
         readonly Type _resource;
         readonly Assembly _app;
         readonly Dictionary<int, XDocument> _layouts = new Dictionary<int, XDocument>();
-        Dictionary<string, string> _strings;
 
         internal ResourceTable(Assembly app, string baseDirectory)
         {
@@ -569,11 +566,7 @@ namespace AndroidStandIn
 
         internal string Name(string kind, int value) => NameIn(_resource, kind, value) ?? throw new InvalidOperationException("The app has no " + kind + " resource " + value);
 
-        internal string IdName(int id)
-        {
-            var framework = NameIn(typeof(Android.Resource), "Id", id);
-            return id == 0 ? null : framework != null ? "android:" + framework.ToLowerInvariant() : NameIn(_resource, "Id", id);
-        }
+        internal string IdName(int id) => NameIn(_resource, "Id", id);
 
         /// <summary>"@+id/name", "@id/name" or "@android:id/name".</summary>
         internal int IdOf(string reference)
@@ -606,22 +599,13 @@ namespace AndroidStandIn
 
         internal string AssetPath(string file) => Path.Combine(_base, "Assets", file);
 
-        internal string Resolve(string value)
-        {
-            if (!value.StartsWith("@string/"))
-                return value;
-            _strings = _strings ?? XDocument.Load(Path.Combine(_base, "Resources", "values", "strings.xml")).Root.Elements("string")
-                .ToDictionary(e => (string)e.Attribute("name"), e => e.Value);
-            return _strings.TryGetValue(value.Substring(8), out var text) ? text : throw new InvalidOperationException("No string " + value);
-        }
-
         /// <summary>A layout tag: a widget's short name, or a full class name (any letter case) of the app or the stand-in.</summary>
         internal Type Type(string name)
         {
             var types = typeof(View).Assembly.GetTypes();
             return (name.Contains('.')
                 ? _app.GetTypes().Concat(types).FirstOrDefault(t => string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase))
-                : types.FirstOrDefault(t => t.Name == name && (t.Namespace == "Android.Widget" || t.Namespace == "Android.Views" || t.Namespace == "Android.Webkit")))
+                : types.FirstOrDefault(t => t.Name == name && t.Namespace == "Android.Widget"))
                 ?? throw new InvalidOperationException("No view class " + name);
         }
     }

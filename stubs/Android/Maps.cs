@@ -44,25 +44,9 @@ namespace Android.Gms.Maps
         }
     }
 
-    public class MapFragment : Android.App.Fragment
+    /// <summary>The same as SupportMapFragment: the stand-in's support fragments are Android.App fragments too.</summary>
+    public class MapFragment : SupportMapFragment
     {
-        private readonly GoogleMap _map = new GoogleMap();
-
-        public GoogleMap Map
-        {
-            get { return _map; }
-        }
-
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
-        {
-            return new MapView(Activity) { Map = _map };
-        }
-
-        public override void OnResume()
-        {
-            base.OnResume();
-            _map.LayOut(View);
-        }
     }
 
     public class UiSettings
@@ -241,19 +225,13 @@ namespace Android.Gms.Maps.Model
 
     public class BitmapDescriptor
     {
-        internal BitmapDescriptor(int resourceId)
-        {
-            ResourceId = resourceId;
-        }
-
-        public int ResourceId { get; private set; }
     }
 
     public static class BitmapDescriptorFactory
     {
         public static BitmapDescriptor FromResource(int resourceId)
         {
-            return new BitmapDescriptor(resourceId);
+            return new BitmapDescriptor();
         }
     }
 
@@ -262,7 +240,6 @@ namespace Android.Gms.Maps.Model
         public LatLng Position { get; private set; }
         public string Title { get; private set; }
         public string Snippet { get; private set; }
-        public BitmapDescriptor Icon { get; private set; }
         public bool IsVisible { get; private set; } = true;
 
         public MarkerOptions SetPosition(LatLng position)
@@ -285,7 +262,6 @@ namespace Android.Gms.Maps.Model
 
         public MarkerOptions InvokeIcon(BitmapDescriptor icon)
         {
-            Icon = icon;
             return this;
         }
 
@@ -308,7 +284,6 @@ namespace Android.Gms.Maps.Model
             Position = options.Position;
             Title = options.Title;
             Snippet = options.Snippet;
-            Icon = options.Icon;
             Visible = options.IsVisible;
         }
 
@@ -319,8 +294,6 @@ namespace Android.Gms.Maps.Model
         public string Title { get; private set; }
 
         public string Snippet { get; private set; }
-
-        public BitmapDescriptor Icon { get; private set; }
 
         public bool Visible { get; set; }
 

@@ -23,14 +23,9 @@ using Cirrious.MvvmCross.ViewModels;
 
 namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
 {
-    public interface IMvxLayoutInflater
-    {
-        LayoutInflater LayoutInflater { get; }
-    }
-
     public class MvxAndroidBindingContext : MvxBindingContext
     {
-        public MvxAndroidBindingContext(Context droidContext, IMvxLayoutInflater layoutInflater, object source = null) : base(source) { }
+        public MvxAndroidBindingContext(Context droidContext, MvxSimpleLayoutInflater layoutInflater, object source) : base(source) { }
     }
 
     public static class MvxAndroidBindingContextHelpers
@@ -38,30 +33,15 @@ namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
         /// <summary>Inflates with the owner's own inflater, so a fragment's fragment tags become its children.</summary>
         public static View BindingInflate(this IMvxBindingContextOwner owner, int resourceId, ViewGroup viewGroup)
         {
-            var inflater = owner is Android.App.Fragment fragment ? fragment.Inflater : ((Activity)owner).LayoutInflater;
-            return inflater.Inflate(resourceId, viewGroup);
+            return ((Android.App.Fragment)owner).Inflater.Inflate(resourceId, viewGroup);
         }
     }
 }
 
 namespace Cirrious.MvvmCross.Droid.Fragging.Fragments.EventSource
 {
-    public interface IMvxEventSourceFragment { }
-
-    public class MvxEventSourceFragment : Android.Support.V4.App.Fragment, IMvxEventSourceFragment
+    public class MvxEventSourceFragment : Android.Support.V4.App.Fragment
     {
-        public override void OnCreate(Bundle savedInstanceState)
-        {
-            MvxFragmentExtensions.Created(this);
-            base.OnCreate(savedInstanceState);
-        }
-
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
-        {
-            MvxFragmentExtensions.Created(this);
-            return base.OnCreateView(inflater, container, savedInstanceState);
-        }
-
         public override void OnDestroyView()
         {
             MvxFragmentExtensions.ViewDestroyed(this);
@@ -69,20 +49,8 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments.EventSource
         }
     }
 
-    public class MvxEventSourceListFragment : Android.Support.V4.App.ListFragment, IMvxEventSourceFragment
+    public class MvxEventSourceListFragment : Android.Support.V4.App.ListFragment
     {
-        public override void OnCreate(Bundle savedInstanceState)
-        {
-            MvxFragmentExtensions.Created(this);
-            base.OnCreate(savedInstanceState);
-        }
-
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
-        {
-            MvxFragmentExtensions.Created(this);
-            return base.OnCreateView(inflater, container, savedInstanceState);
-        }
-
         public override void OnDestroyView()
         {
             MvxFragmentExtensions.ViewDestroyed(this);
@@ -99,29 +67,15 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
         IMvxViewModel ViewModel { get; set; }
     }
 
-    public class MvxSimpleLayoutInflater : IMvxLayoutInflater
+    public class MvxSimpleLayoutInflater
     {
-        public MvxSimpleLayoutInflater(LayoutInflater layoutInflater)
-        {
-            LayoutInflater = layoutInflater;
-        }
-
-        public LayoutInflater LayoutInflater { get; private set; }
+        public MvxSimpleLayoutInflater(LayoutInflater layoutInflater) { }
     }
 
-    /// <summary>
-    /// With the listeners added, a fragment view gets a binding context (holding its data context)
-    /// when created, and its bindings are cleared when its view is destroyed.
-    /// </summary>
+    /// <summary>With the listeners added, a fragment view's bindings are cleared when its view is destroyed.</summary>
     public static class MvxFragmentExtensions
     {
-        public static void AddEventListeners(this IMvxEventSourceFragment fragment) => ((Android.App.Fragment)fragment).BindingListeners = true;
-
-        internal static void Created(Android.App.Fragment fragment)
-        {
-            if (fragment.BindingListeners && fragment is IMvxFragmentView view && view.BindingContext == null)
-                view.BindingContext = new MvxAndroidBindingContext(fragment.Activity, new MvxSimpleLayoutInflater(fragment.Activity.LayoutInflater), view.DataContext);
-        }
+        public static void AddEventListeners(this Android.App.Fragment fragment) => fragment.BindingListeners = true;
 
         internal static void ViewDestroyed(Android.App.Fragment fragment)
         {
@@ -174,24 +128,8 @@ namespace Cirrious.MvvmCross.Droid.Views
         }
     }
 
-    public class MvxActivity : Activity, IMvxBindingContextOwner
-    {
-        public IMvxBindingContext BindingContext { get; set; } = new MvxBindingContext();
-
-        public IMvxViewModel ViewModel => BindingContext.DataContext as IMvxViewModel;
-
-        protected override void OnCreate(Bundle bundle)
-        {
-            base.OnCreate(bundle);
-            MvxIntentRequest.Load(this, Intent);
-        }
-
-        protected override void OnNewIntent(Intent intent)
-        {
-            base.OnNewIntent(intent);
-            MvxIntentRequest.Load(this, intent);
-        }
-    }
+    /// <summary>The same as MvxFragmentActivity: the stand-in's FragmentActivity adds no behaviour.</summary>
+    public class MvxActivity : Fragging.MvxFragmentActivity { }
 
     /// <summary>Shows its layout, runs the app's setup (the MvxAndroidSetup class in its assembly) once, then starts the app.</summary>
     public abstract class MvxSplashScreenActivity : MvxActivity
@@ -245,7 +183,7 @@ namespace Cirrious.MvvmCross.Droid.Views
                 ?? types.FirstOrDefault(t => t.Name == name.Substring(0, name.Length - "ViewModel".Length) + "Activity");
             if (viewType == null)
                 throw new InvalidOperationException("No view for " + request.ViewModelType.FullName);
-            var intent = new Intent(Activity, viewType).AddFlags(ActivityFlags.NewTask);
+            var intent = new Intent(Activity, viewType);
             intent.Extras[MvxIntentRequest.Extra] = request;
             return intent;
         }
@@ -303,11 +241,11 @@ namespace Cirrious.MvvmCross.Droid.Platform
 
         protected abstract MvxApplication CreateApp();
 
-        protected virtual IMvxTrace CreateDebugTrace() => null;
+        protected abstract IMvxTrace CreateDebugTrace();
 
         protected virtual void InitializeFirstChance() { }
 
-        protected virtual IMvxAndroidViewPresenter CreateViewPresenter() => new MvxAndroidViewPresenter();
+        protected abstract IMvxAndroidViewPresenter CreateViewPresenter();
 
         /// <summary>
         /// A new container; the trace; the phone's part of the plugins; the view model loader; first
@@ -317,9 +255,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
         public void Initialize()
         {
             MvxSimpleIoCContainer.Initialize();
-            var trace = CreateDebugTrace();
-            if (trace != null)
-                Mvx.RegisterSingleton<IMvxTrace>(trace);
+            Mvx.RegisterSingleton<IMvxTrace>(CreateDebugTrace());
             Device.Current.RegisterPlugins();
             Mvx.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader());
             InitializeFirstChance();

@@ -1,12 +1,10 @@
 // Stand-in for the Android support library v4 as the app calls it: FragmentActivity, support
 // fragments and list fragments with their manager (the same machinery as Android.App's), the
 // action bar drawer toggle and DrawerLayout. Written from the app's calls; not the library's code.
-using System.Collections.Generic;
 using System.Linq;
 using AndroidStandIn;
 using Android.App;
 using Android.Content;
-using Android.OS;
 using Android.Support.V4.Widget;
 using Android.Util;
 using Android.Views;
@@ -16,45 +14,27 @@ namespace Android.Support.V4.App
 {
     public class FragmentActivity : Activity
     {
-        public FragmentManager SupportFragmentManager => (FragmentManager)FragmentManager;
+        public FragmentManager SupportFragmentManager => FragmentManager;
     }
 
-    public class FragmentManager : Android.App.FragmentManager
-    {
-        internal FragmentManager(Activity host, Android.App.Fragment parent) : base(host, parent) { }
+    public class Fragment : Android.App.Fragment { }
 
-        public new FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-    }
-
-    public class FragmentTransaction : Android.App.FragmentTransaction
-    {
-        internal FragmentTransaction(FragmentManager manager) : base(manager) { }
-    }
-
-    public class Fragment : Android.App.Fragment
-    {
-        public new FragmentManager ChildFragmentManager => (FragmentManager)base.ChildFragmentManager;
-    }
-
-    /// <summary>Its list is the view with id android:list (by default the whole view); a row tap calls OnListItemClick.</summary>
+    /// <summary>Its list is the view with id android:list; a row tap calls OnListItemClick.</summary>
     public class ListFragment : Fragment
     {
-        IListAdapter _adapter;
+        BaseAdapter _adapter;
 
         public ListView ListView => View?.FindViewById<ListView>(Android.Resource.Id.List);
 
-        public IListAdapter ListAdapter
+        public BaseAdapter ListAdapter
         {
             get => _adapter;
             set
             {
                 _adapter = value;
-                if (ListView != null)
-                    ListView.Adapter = value;
+                ListView?.Adapter = value;
             }
         }
-
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => new ListView(Activity) { Id = Android.Resource.Id.List };
 
         public virtual void OnListItemClick(ListView l, View v, int position, long id) { }
 

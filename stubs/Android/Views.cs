@@ -19,7 +19,6 @@ namespace Android
     {
         public sealed class Id
         {
-            public const int Content = 16908290;
             public const int Home = 16908332;
             public const int List = 16908298;
         }
@@ -28,7 +27,7 @@ namespace Android
 
 namespace Android.Views
 {
-    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+    public enum ViewStates { Visible = 0, Gone = 8 }
 
     public enum WindowFeatures { ActionBar = 8 }
 
@@ -47,18 +46,13 @@ namespace Android.Views
     /// <summary>The device makes no touch gestures, so no scale is ever detected.</summary>
     public class ScaleGestureDetector : Java.Lang.Object
     {
-        public ScaleGestureDetector(Context context, IOnScaleGestureListener listener) { }
+        public ScaleGestureDetector(Context context, SimpleOnScaleGestureListener listener) { }
 
         public float ScaleFactor => 1f;
 
         public bool OnTouchEvent(MotionEvent e) => false;
 
-        public interface IOnScaleGestureListener
-        {
-            bool OnScale(ScaleGestureDetector detector);
-        }
-
-        public class SimpleOnScaleGestureListener : Java.Lang.Object, IOnScaleGestureListener
+        public class SimpleOnScaleGestureListener : Java.Lang.Object
         {
             public virtual bool OnScale(ScaleGestureDetector detector) => false;
         }
@@ -84,8 +78,6 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
 
         public ViewGroup Parent { get; internal set; }
-
-        public Drawable Background { get; private set; }
 
         public float ScaleX { get; set; } = 1f;
 
@@ -114,15 +106,13 @@ namespace Android.Views
             return true;
         }
 
-        public View FindViewById(int id) => Find(id);
-
         public T FindViewById<T>(int id) where T : View => (T)Find(id);
 
         internal virtual View Find(int id) => Id == id ? this : null;
 
-        public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
+        public void SetBackgroundColor(Color color) { }
 
-        public void SetBackgroundDrawable(Drawable d) => Background = d;
+        public void SetBackgroundDrawable(Drawable d) { }
 
         public void SetPadding(int left, int top, int right, int bottom) { }
 
@@ -181,7 +171,7 @@ namespace Android.Views
             _fragments = fragments;
         }
 
-        public static LayoutInflater From(Context context) => (context as Activity)?.LayoutInflater ?? new LayoutInflater(context, null);
+        public static LayoutInflater From(Context context) => ((Activity)context).LayoutInflater;
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
@@ -200,26 +190,14 @@ namespace Android.Views
             Func<string, string> attr = name => (string)e.Attribute(Ns + name);
             var id = attr("id") == null ? 0 : res.IdOf(attr("id"));
             if (e.Name.LocalName == "fragment")
-            {
-                if (_fragments == null)
-                    throw new InvalidOperationException("A fragment tag needs an activity's inflater");
                 return _fragments.AddInLayout((Fragment)Activator.CreateInstance(res.Type(attr("name"))), id, parent);
-            }
-            var attrs = new AttributeSet();
-            foreach (var a in e.Attributes())
-                attrs[a.Name.LocalName] = a.Value;
-            var type = res.Type(e.Name.LocalName);
-            var view = (View)(type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) != null
-                ? Activator.CreateInstance(type, _context, attrs)
-                : Activator.CreateInstance(type, _context));
+            var view = (View)Activator.CreateInstance(res.Type(e.Name.LocalName), _context, null);
             view.Id = id;
             view.LayoutGravity = attr("layout_gravity");
             if (view is TextView && attr("text") != null)
-                ((TextView)view).Text = res.Resolve(attr("text"));
+                ((TextView)view).Text = attr("text");
             if (view is ImageView && attr("src") != null)
                 ((ImageView)view).SetImageResource(res.Value("drawable", attr("src").Split('/')[1]));
-            if (attr("visibility") != null)
-                view.Visibility = attr("visibility") == "gone" ? ViewStates.Gone : attr("visibility") == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
             foreach (var child in e.Elements())
             {
                 var group = view as ViewGroup;

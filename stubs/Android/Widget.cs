@@ -51,15 +51,13 @@ namespace Android.Widget
                 var old = _text;
                 _text = value ?? "";
                 if (old != _text)
-                    TextChanged?.Invoke(this, new TextChangedEventArgs(_text));
+                    TextChanged?.Invoke(this, new TextChangedEventArgs());
             }
         }
 
         public float TextSize { get; set; }
 
-        public Typeface Typeface { get; private set; }
-
-        public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
+        public void SetTypeface(Typeface tf, TypefaceStyle style) { }
 
         internal override void Render(Screen screen)
         {
@@ -83,11 +81,11 @@ namespace Android.Widget
         internal override void Render(Screen screen) => screen.Show(this, "\"" + Text + "\"");
     }
 
-    public class CompoundButton : Button
+    public class CheckBox : Button
     {
         bool _checked;
 
-        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public class CheckedChangeEventArgs : EventArgs
         {
@@ -124,11 +122,6 @@ namespace Android.Widget
         internal override void Render(Screen screen) => screen.Show(this, (Checked ? "[x] " : "[ ] ") + Text, () => PerformClick(), Text);
     }
 
-    public class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class ImageView : View
     {
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -154,24 +147,13 @@ namespace Android.Widget
         }
     }
 
-    public enum ChoiceMode { None, Single }
+    public enum ChoiceMode { Single = 1 }
 
-    public interface IListAdapter
-    {
-        int Count { get; }
-        long GetItemId(int position);
-        View GetView(int position, View convertView, ViewGroup parent);
-    }
-
-    public interface ISpinnerAdapter : IListAdapter { }
-
-    public abstract class BaseAdapter : Java.Lang.Object, ISpinnerAdapter
+    public abstract class BaseAdapter : Java.Lang.Object
     {
         internal event Action Changed;
 
         public abstract int Count { get; }
-
-        public abstract Java.Lang.Object GetItem(int position);
 
         public abstract long GetItemId(int position);
 
@@ -183,8 +165,6 @@ namespace Android.Widget
     public abstract class BaseAdapter<T> : BaseAdapter
     {
         public abstract T this[int position] { get; }
-
-        public override Java.Lang.Object GetItem(int position) => new Java.Lang.Object(this[position]);
     }
 
     /// <summary>Rows from a layout whose root is a TextView showing the item's ToString().</summary>
@@ -241,7 +221,7 @@ namespace Android.Widget
 
     public class ListView : AdapterView
     {
-        IListAdapter _adapter;
+        BaseAdapter _adapter;
         List<View> _rows;
 
         public ListView(Context context) : base(context, null) { }
@@ -249,16 +229,16 @@ namespace Android.Widget
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
-        public IListAdapter Adapter
+        public BaseAdapter Adapter
         {
             get => _adapter;
             set
             {
-                if (_adapter is BaseAdapter old)
-                    old.Changed -= Reset;
+                if (_adapter != null)
+                    _adapter.Changed -= Reset;
                 _adapter = value;
-                if (value is BaseAdapter adapter)
-                    adapter.Changed += Reset;
+                if (value != null)
+                    value.Changed += Reset;
                 _rows = null;
             }
         }
@@ -302,13 +282,13 @@ namespace Android.Widget
 
     public class Spinner : AdapterView
     {
-        ISpinnerAdapter _adapter;
+        BaseAdapter _adapter;
 
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
-        public ISpinnerAdapter Adapter
+        public BaseAdapter Adapter
         {
             get => _adapter;
             set
@@ -358,67 +338,40 @@ namespace Android.Webkit
 
 namespace Android.Text
 {
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(IEnumerable<char> text)
-        {
-            Text = text;
-        }
-
-        public IEnumerable<char> Text { get; private set; }
-    }
+    public class TextChangedEventArgs : EventArgs { }
 }
 
 namespace Android.Text.Method
 {
-    public class LinkMovementMethod : Java.Lang.Object
-    {
-        public static LinkMovementMethod Instance { get; } = new LinkMovementMethod();
-    }
+    public class LinkMovementMethod : Java.Lang.Object { }
 }
 
 namespace Android.Text.Util
 {
-    [Flags]
-    public enum MatchOptions { WebUrls = 1, EmailAddresses = 2, PhoneNumbers = 4, All = 15 }
+    public enum MatchOptions { }
 }
 
 namespace Android.Graphics
 {
     public struct Color
     {
-        public byte R, G, B, A;
+        public Color(int r, int g, int b) { }
 
-        public Color(int r, int g, int b, int a = 255)
-        {
-            R = (byte)r;
-            G = (byte)g;
-            B = (byte)b;
-            A = (byte)a;
-        }
+        public static Color White => new Color();
 
-        public static Color White => new Color(255, 255, 255);
-
-        /// <summary>#RRGGBB or #AARRGGBB.</summary>
-        public static Color ParseColor(string colorString)
-        {
-            var argb = Convert.ToUInt32(colorString.Substring(1), 16) | (colorString.Length == 7 ? 0xFF000000 : 0);
-            return new Color((int)(argb >> 16) & 255, (int)(argb >> 8) & 255, (int)argb & 255, (int)(argb >> 24));
-        }
+        public static Color ParseColor(string colorString) => new Color();
     }
 
-    public enum TypefaceStyle { Normal, Bold }
+    public enum TypefaceStyle { Bold = 1 }
 
     public class Typeface : Java.Lang.Object
     {
-        Typeface(string path) : base(path) { }
-
         /// <summary>Fails as on a phone when the font file is not among the assets.</summary>
         public static Typeface CreateFromAsset(AssetManager mgr, string path)
         {
             if (!File.Exists(Device.Current.Res.AssetPath(path)))
                 throw new InvalidOperationException("native typeface cannot be made: " + path);
-            return new Typeface(path);
+            return new Typeface();
         }
     }
 
@@ -438,33 +391,18 @@ namespace Android.Graphics
 
     public class Bitmap : Java.Lang.Object
     {
-        internal Bitmap(string name, int width, int height)
+        internal Bitmap(string name)
         {
             Name = name;
-            Width = width;
-            Height = height;
         }
 
         internal string Name { get; private set; }
-
-        public int Width { get; private set; }
-
-        public int Height { get; private set; }
-
-        public int ByteCount => Width * Height * 4;
     }
 
-    /// <summary>Reads the size from a PNG header; the bitmap keeps the file's name.</summary>
+    /// <summary>The bitmap keeps the file's name.</summary>
     public static class BitmapFactory
     {
-        public static Bitmap DecodeStream(Stream stream)
-        {
-            var bytes = new MemoryStream();
-            stream.CopyTo(bytes);
-            var data = bytes.ToArray();
-            Func<int, int> int32 = at => data.Length < at + 4 ? 0 : data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
-            return new Bitmap(System.IO.Path.GetFileName((stream as FileStream)?.Name), int32(16), int32(20));
-        }
+        public static Bitmap DecodeStream(Stream stream) => new Bitmap(System.IO.Path.GetFileName((stream as FileStream)?.Name));
 
         public static Task<Bitmap> DecodeStreamAsync(Stream stream) => Task.Run(() => DecodeStream(stream));
     }
@@ -474,14 +412,9 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object { }
 
-    public class ColorDrawable : Drawable
-    {
-        public ColorDrawable(Color color) { }
-    }
-
     public class ShapeDrawable : Drawable
     {
-        public ShapeDrawable(Shapes.Shape s) { }
+        public ShapeDrawable(Shapes.RectShape s) { }
 
         public Paint Paint { get; } = new Paint();
     }
@@ -489,7 +422,5 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Graphics.Drawables.Shapes
 {
-    public class Shape : Java.Lang.Object { }
-
-    public class RectShape : Shape { }
+    public class RectShape : Java.Lang.Object { }
 }

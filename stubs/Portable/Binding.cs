@@ -17,8 +17,6 @@ namespace Cirrious.MvvmCross.Binding
         Default,
         TwoWay,
         OneWay,
-        OneTime,
-        OneWayToSource,
     }
 }
 
@@ -170,9 +168,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
                 return type.IsValueType ? Activator.CreateInstance(type) : null;
             if (type.IsInstanceOfType(value))
                 return value;
-            if (type == typeof(string))
-                return Convert.ToString(value, CultureInfo.CurrentCulture);
-            return Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type, CultureInfo.InvariantCulture);
+            return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
 
         public void Dispose()

@@ -146,11 +146,6 @@ namespace Cirrious.CrossCore
             MvxSimpleIoCContainer.Instance.Register(typeof(TInterface), () => instance);
         }
 
-        public static void RegisterType<TInterface, TType>() where TInterface : class where TType : class, TInterface
-        {
-            MvxSimpleIoCContainer.Instance.Register(typeof(TInterface), () => IocConstruct(typeof(TType)));
-        }
-
         public static T IocConstruct<T>() where T : class
         {
             return (T)IocConstruct(typeof(T));
@@ -182,7 +177,6 @@ namespace Cirrious.CrossCore.Platform
     public interface IMvxJsonConverter
     {
         T DeserializeObject<T>(string inputText);
-        string SerializeObject(object toSerialise);
     }
 
     public interface IMvxResourceLoader

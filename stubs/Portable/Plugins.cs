@@ -44,7 +44,6 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 
     public interface IMvxMessenger
     {
-        MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage;
         MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage;
         void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
     }
@@ -52,11 +51,6 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
     public class MvxMessengerHub : IMvxMessenger
     {
         readonly List<WeakReference<MvxSubscriptionToken>> _subscriptions = new List<WeakReference<MvxSubscriptionToken>>();
-
-        public MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
-        {
-            return Add(typeof(TMessage), m => deliveryAction((TMessage)m));
-        }
 
         public MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
         {
@@ -108,11 +102,6 @@ namespace Cirrious.MvvmCross.Plugins.Json
         public T DeserializeObject<T>(string inputText)
         {
             return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(inputText);
-        }
-
-        public string SerializeObject(object toSerialise)
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(toSerialise);
         }
     }
 
@@ -183,29 +172,14 @@ namespace Cirrious.MvvmCross.Plugins.Location
     public class MvxGeoLocation
     {
         public MvxCoordinates Coordinates { get; set; }
-        public DateTimeOffset Timestamp { get; set; }
     }
 
     public class MvxLocationOptions
     {
     }
 
-    public enum MvxLocationErrorCode
-    {
-        ServiceUnavailable,
-        PermissionDenied,
-        PositionUnavailable,
-        Timeout,
-    }
-
     public class MvxLocationError
     {
-        public MvxLocationError(MvxLocationErrorCode code)
-        {
-            Code = code;
-        }
-
-        public MvxLocationErrorCode Code { get; private set; }
     }
 
     public interface IMvxLocationWatcher

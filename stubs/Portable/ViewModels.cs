@@ -97,32 +97,22 @@ namespace Cirrious.MvvmCross.ViewModels
     public class MvxCommand : ICommand
     {
         readonly Action _execute;
-        readonly Func<bool> _canExecute;
 
-        public MvxCommand(Action execute, Func<bool> canExecute = null)
+        public MvxCommand(Action execute)
         {
             _execute = execute;
-            _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute();
+            return true;
         }
 
         public void Execute(object parameter)
         {
-            if (CanExecute(parameter))
-                _execute();
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            var handler = CanExecuteChanged;
-            if (handler != null)
-                handler(this, EventArgs.Empty);
+            _execute();
         }
     }
 
@@ -150,12 +140,12 @@ namespace Cirrious.MvvmCross.ViewModels
 
     public interface IMvxAppStart
     {
-        void Start(object hint = null);
+        void Start();
     }
 
     public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : IMvxViewModel
     {
-        public void Start(object hint = null)
+        public void Start()
         {
             Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(TViewModel)));
         }
@@ -228,11 +218,7 @@ namespace Cirrious.MvvmCross.ViewModels
             string text;
             if (request.ParameterValues == null || !request.ParameterValues.TryGetValue(name, out text) || text == null)
                 return type.IsValueType ? Activator.CreateInstance(type) : null;
-            if (type == typeof(string))
-                return text;
-            if (type.IsEnum)
-                return Enum.Parse(type, text);
-            return Convert.ChangeType(text, Nullable.GetUnderlyingType(type) ?? type, CultureInfo.InvariantCulture);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
     }
 }

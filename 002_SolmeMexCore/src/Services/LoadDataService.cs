@@ -11,9 +11,9 @@ namespace SolmeMex.Core.Services
     /// </summary>
     public class LoadDataService : ILoadDataService
     {
-        public const string NeurologistListPath = "Json/neurologists.json";
-        public const string NeurologistSubspecialtyNameListPath = "Json/neurologistSubspecialtyNames.json";
-        public const string ZipCoordinatesListPath = "Json/zipCoordinates.json";
+        private const string NeurologistListPath = "Json/neurologists.json";
+        private const string NeurologistSubspecialtyNameListPath = "Json/neurologistSubspecialtyNames.json";
+        private const string ZipCoordinatesListPath = "Json/zipCoordinates.json";
 
         private readonly IMvxJsonConverter _jsonConverter;
         private readonly IRepository _repository;
