@@ -1,5 +1,5 @@
 // Stand-in for MvvmCross 3's data binding (Cirrious.MvvmCross.Binding): a binding context that
-// carries the view model, property bindings from a view model path to a view property (one-way,
+// carries the view model, property bindings from a view model property to a view property (one-way,
 // or two-way through the view's "NameChanged" event), inline binding targets and fluent binding
 // sets. Written from this app's calls; not the library's own code.
 using System;
@@ -69,25 +69,23 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
         }
     }
 
-    /// <summary>Binds one view property to a path of view model properties.</summary>
+    /// <summary>Binds one view property to one view model property.</summary>
     public class MvxPropertyBinding : IDisposable
     {
         readonly object _target;
         readonly PropertyInfo _targetProperty;
-        readonly List<PropertyInfo> _sourcePath;
-        readonly object _fallbackValue;
+        readonly PropertyInfo _sourceProperty;
         readonly EventInfo _targetChanged;
         readonly Delegate _targetChangedHandler;
         INotifyPropertyChanged _observed;
         object _source;
         bool _updatingTarget;
 
-        public MvxPropertyBinding(object target, LambdaExpression targetPath, LambdaExpression sourcePath, MvxBindingMode mode, object fallbackValue = null)
+        public MvxPropertyBinding(object target, LambdaExpression targetPath, LambdaExpression sourcePath, MvxBindingMode mode)
         {
             _target = target;
-            _targetProperty = (PropertyInfo)Path(targetPath).Last();
-            _sourcePath = Path(sourcePath).Cast<PropertyInfo>().ToList();
-            _fallbackValue = fallbackValue;
+            _targetProperty = Property(targetPath);
+            _sourceProperty = Property(sourcePath);
             if (mode == MvxBindingMode.TwoWay)
             {
                 _targetChanged = target.GetType().GetEvent(_targetProperty.Name + "Changed");
@@ -102,15 +100,12 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
             }
         }
 
-        static List<MemberInfo> Path(LambdaExpression expression)
+        static PropertyInfo Property(LambdaExpression expression)
         {
-            var members = new List<MemberInfo>();
             var body = expression.Body;
             while (body is UnaryExpression)
                 body = ((UnaryExpression)body).Operand;
-            for (var member = body as MemberExpression; member != null; member = member.Expression as MemberExpression)
-                members.Insert(0, member.Member);
-            return members;
+            return (PropertyInfo)((MemberExpression)body).Member;
         }
 
         public void SetSource(object source)
@@ -126,7 +121,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 
         void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _sourcePath[0].Name)
+            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _sourceProperty.Name)
                 UpdateTarget();
         }
 
@@ -134,11 +129,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
         {
             if (_source == null)
                 return;
-            object value = _source;
-            foreach (var property in _sourcePath)
-                value = value == null ? null : property.GetValue(value);
-            if (value == null)
-                value = _fallbackValue;
+            var value = _sourceProperty.GetValue(_source);
             _updatingTarget = true;
             try
             {
@@ -154,12 +145,8 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
         {
             if (_updatingTarget || _source == null)
                 return;
-            object owner = _source;
-            foreach (var property in _sourcePath.Take(_sourcePath.Count - 1))
-                owner = owner == null ? null : property.GetValue(owner);
-            var last = _sourcePath.Last();
-            if (owner != null && last.CanWrite)
-                last.SetValue(owner, ConvertTo(_targetProperty.GetValue(_target), last.PropertyType));
+            if (_sourceProperty.CanWrite)
+                _sourceProperty.SetValue(_source, ConvertTo(_targetProperty.GetValue(_target), _sourceProperty.PropertyType));
         }
 
         static object ConvertTo(object value, Type type)
@@ -204,7 +191,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
             MvxBindingMode mode = MvxBindingMode.Default)
         {
             bindingTarget.BindingContextOwner.BindingContext.RegisterBinding(
-                new MvxPropertyBinding(target, targetPropertyPath, sourcePropertyPath, mode, fallbackValue));
+                new MvxPropertyBinding(target, targetPropertyPath, sourcePropertyPath, mode));
             return target;
         }
 
