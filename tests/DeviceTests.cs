@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AndroidStandIn;
 using Cirrious.MvvmCross.Community.Plugins.Sqlite;
+using SolmeMex.Core.Model;
+using SolmeMex.Droid.Elements;
 using Xunit;
 
 namespace SolmeMex.Tests
@@ -77,6 +80,8 @@ namespace SolmeMex.Tests
             Assert.Equal(depth, device.Activities.Count);
             device.Tap("Full guideline");
             Assert.Equal("browser: https://www.neurologyguides.example/guidelines/lgmd", device.HandedOut.Single());
+            var oneLink = new ContentElementModel { Text = "Links", SubContentElementModelList = new List<ContentElementModel> { new ContentElementModel { Text = "Full guideline" } } };
+            Assert.NotNull(new MultiLinkElement(oneLink).GetView(device.TopActivity, null));
         }
 
         [Fact]

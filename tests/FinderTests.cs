@@ -47,12 +47,15 @@ namespace SolmeMex.Tests
         [Fact]
         public void WithAPositionTheTabsStartWithASearchAroundIt()
         {
-            var tabs = Tabs(new TestApp(Chicago));
+            var app = new TestApp(Chicago);
+            var tabs = Tabs(app);
             tabs.SetInitialTab();
             TestApp.WaitFor(() => tabs.SearchResultsViewModel.NeurologistList != null && !tabs.IsBusy);
             Assert.Equal(new[] { "Varkony", "Renwick" }, Names(tabs));
             Assert.Equal("2 results", tabs.SearchResultsViewModel.NeurologistCountText);
             Assert.True(tabs.SearchResultsViewModel.MapArea.HasCurrentLocation);
+            app.Gps(41.95, -87.65);
+            Assert.Equal(41.95, tabs.SearchResultsViewModel.MapArea.CurrentLocationCoordinates.Latitude);
         }
 
         [Fact]

@@ -328,7 +328,7 @@ namespace Android.App
                 Device.Current.Dialogs.Add(this);
         }
 
-        public void Hide() => Device.Current.Dialogs.Remove(this);
+        public void Dismiss() => Device.Current.Dialogs.Remove(this);
     }
 
     public class AlertDialog : Dialog

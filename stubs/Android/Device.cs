@@ -249,7 +249,7 @@ namespace AndroidStandIn
                     screen.Line("[" + dialog.ButtonText + "]");
                     screen.Tap(() =>
                     {
-                        dialog.Hide();
+                        dialog.Dismiss();
                         dialog.ButtonClick?.Invoke(dialog, new DialogClickEventArgs());
                     }, dialog.ButtonText);
                 });

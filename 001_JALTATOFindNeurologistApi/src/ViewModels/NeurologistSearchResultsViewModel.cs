@@ -59,6 +59,13 @@ namespace JALTATO.FindNeurologistApi.ViewModels
 		public CoordinatesModel CurrentLocationCoordinates {
 			get { return _currentLocationCoordinates; }
 			set { 
+				// A new position while the location is already known moves the map's current
+				// location, since the known flag below does not change.
+				if (value != null && IsCurrentLocationKnown)
+				{
+					_mapArea.CurrentLocationCoordinates = value;
+					MapArea = _mapArea;
+				}
 				_currentLocationCoordinates = value;
 				// Setting null clears the known flag, which disables distance sorting.
 				IsCurrentLocationKnown = _currentLocationCoordinates != null;

@@ -80,9 +80,9 @@ namespace SolmeMex.Droid.Elements
                 }
                 if (tvFullGuideline != null && tvShortGuideline != null)
                 {
-                    // Reads indexes 0 and 1, so the list needs at least two entries. A null or
-                    // empty list leaves both views without text or listeners.
-                    if (_contentElementModel.SubContentElementModelList != null && _contentElementModel.SubContentElementModelList.Count > 0)
+                    // Reads indexes 0 and 1, so the list needs at least two entries. A null list
+                    // or one with fewer entries leaves both views without text or listeners.
+                    if (_contentElementModel.SubContentElementModelList != null && _contentElementModel.SubContentElementModelList.Count > 1)
                     {
                         var type = Typeface.CreateFromAsset(Context.Assets,
                      "Content/fonts/roboto/Roboto Slab/RobotoSlab-Light.ttf");

@@ -22,15 +22,19 @@ namespace SolmeMex.Droid.Helper
             : base(size)
         {
         }
+
+        // Looked up once: the class reference and method id of a system class stay valid for the
+        // whole process.
+        static readonly System.IntPtr _bitmapClass = global::Android.Runtime.JNIEnv.FindClass("android/graphics/Bitmap");
+        static readonly System.IntPtr _getByteCountMethod = global::Android.Runtime.JNIEnv.GetMethodID(_bitmapClass, "getByteCount", "()I");
+
         /// <summary>
         /// Calls Bitmap.getByteCount through JNI, so every value must be a Bitmap. A 100x100
         /// ARGB_8888 bitmap is 40000 bytes and counts as 39 KB.
         /// </summary>
         protected override int SizeOf(Object key, Object value)
         {
-            var cls = global::Android.Runtime.JNIEnv.FindClass("android/graphics/Bitmap");
-            var mid = global::Android.Runtime.JNIEnv.GetMethodID(cls, "getByteCount", "()I");
-            var byteCount = global::Android.Runtime.JNIEnv.CallIntMethod(value.Handle, mid);
+            var byteCount = global::Android.Runtime.JNIEnv.CallIntMethod(value.Handle, _getByteCountMethod);
             return byteCount / 1024;
         }
     }

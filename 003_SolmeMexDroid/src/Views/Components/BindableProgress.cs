@@ -39,7 +39,7 @@ namespace SolmeMex.Droid.Views.Components
                 }
                 else
                 {
-                    _dialog.Hide();
+                    _dialog.Dismiss();
                     _dialog = null;
                 }
             }
