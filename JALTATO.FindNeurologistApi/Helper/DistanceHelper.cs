@@ -29,9 +29,8 @@ namespace JALTATO.FindNeurologistApi.Helper
         /// </summary>
         public static double GetLatitudeDegreesFromMiles(double miles)
         {
-            // Reciprocal of _milesPerDegreeOfLatitude: 10 miles is about 0.1446 degrees.
-            double c = 0.014457066996884598;
-            return c * miles;
+            // 10 miles is about 0.1446 degrees.
+            return (1.0 / _milesPerDegreeOfLatitude) * miles;
         }
 
         public static double GetLongitudeDegreesFromMiles(double latitude, double miles)

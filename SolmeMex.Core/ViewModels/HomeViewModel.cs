@@ -64,10 +64,9 @@ namespace SolmeMex.Core.ViewModels
                                                               // The id here is the display text "Congenital",
                                                               // which must match the "Congenital" check in the
                                                               // container's section mapping.
-                                                              var params1 =
+                                                              ShowViewModel<GuidelineToolTypeViewModel>(
                                                                   new GuidelineToolTypeViewModel.InitPackage(
-                                                                      TextForCongenitalMuscleDiseaseNavigation);
-                                                              ShowViewModel<GuidelineToolTypeViewModel>(params1);
+                                                                      TextForCongenitalMuscleDiseaseNavigation));
                                                           });
 
                 return _navigateCongenitalMuscleDiseaseCommand;
@@ -86,9 +85,8 @@ namespace SolmeMex.Core.ViewModels
                                                  // Passes "Limb" rather than the menu title
                                                  // "Limb-Girdle"; the container maps only "Limb" to
                                                  // the limb-girdle section.
-                                                 var params1 =
-                                                     new GuidelineToolTypeViewModel.InitPackage("Limb");
-                                                 ShowViewModel<GuidelineToolTypeViewModel>(params1);
+                                                 ShowViewModel<GuidelineToolTypeViewModel>(
+                                                     new GuidelineToolTypeViewModel.InitPackage("Limb"));
                                              });
 
 
@@ -107,8 +105,7 @@ namespace SolmeMex.Core.ViewModels
                                           ChangePresentation(new RootPresentationHint());
                                           // Passes "Fsh" rather than the menu title "FSHD"; the
                                           // container maps only "Fsh" to the FSH section.
-                                          var params1 = new GuidelineToolTypeViewModel.InitPackage("Fsh");
-                                          ShowViewModel<GuidelineToolTypeViewModel>(params1);
+                                          ShowViewModel<GuidelineToolTypeViewModel>(new GuidelineToolTypeViewModel.InitPackage("Fsh"));
                                       });
 
                 return _navigateFshCommand;

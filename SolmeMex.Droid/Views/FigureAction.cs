@@ -52,9 +52,7 @@ namespace SolmeMex.Droid.Views
             figureSubtitleTxt.Text = ViewModel.Text;
             figureDescriptionTxt.Text = ViewModel.Description;
 
-            char c = Convert.ToChar(169);
-            var x = c + " 2015 Example Medical Society - All rights reserved.";
-            figureCopyright.Text = x;
+            figureCopyright.Text = Convert.ToChar(169) + " 2015 Example Medical Society - All rights reserved.";
   
             // The small image and the expand icon share one handler, so both open the same zoom
             // screen.
