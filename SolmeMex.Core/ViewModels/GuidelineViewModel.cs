@@ -32,7 +32,7 @@ namespace SolmeMex.Core.ViewModels
         private MvxCommand<ContentElementModel> _navigateInternalCommand;
         private MvxCommand<ContentElementModel> _changeContentCommand;
         private MvxCommand<ContentElementModel> _navigateDetailViewCommand;
-    	private MvxCommand<ContentElementModel> _navigateFigureZoomViewCommand;
+    	private MvxCommand<ContentElementModel> _navigateFigureViewCommand;
         private IAnalyticsService _analyticsService;
 	    private List<ContentElementModel> _contentElementModelList = new List<ContentElementModel>();
         private string _selectedGuidelineId;
@@ -94,8 +94,8 @@ namespace SolmeMex.Core.ViewModels
 		{
 			get
 			{
-				_navigateFigureZoomViewCommand = _navigateFigureZoomViewCommand ?? new MvxCommand<ContentElementModel>(NavigateFigureView);
-				return _navigateFigureZoomViewCommand;
+				_navigateFigureViewCommand = _navigateFigureViewCommand ?? new MvxCommand<ContentElementModel>(NavigateFigureView);
+				return _navigateFigureViewCommand;
 			}
 		}
 

@@ -42,9 +42,9 @@ namespace SolmeMex.Droid.Elements
 
                 // Loaded from assets for every new cell view. The path must match the asset name
                 // exactly, spaces included.
-                var type = Typeface.CreateFromAsset(Context.Assets,
+                var typeface = Typeface.CreateFromAsset(Context.Assets,
                      "Content/fonts/roboto/Roboto Slab/RobotoSlab-Light.ttf");
-                detailView.SetTypeface(type, TypefaceStyle.Bold);
+                detailView.SetTypeface(typeface, TypefaceStyle.Bold);
 
                 detailView.Text = Caption;
             }

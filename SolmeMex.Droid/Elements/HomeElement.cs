@@ -42,9 +42,9 @@ namespace SolmeMex.Droid.Elements
                 // Otherwise the layout's own image stays.
                 if (_imageId != null)
                 {
-                    var label = CurrentAttachedCell.FindViewById<ImageView>(Resource.Id.imageView);
-                    if (label != null)
-                        label.SetImageResource(ImageId.Value);
+                    var imageView = CurrentAttachedCell.FindViewById<ImageView>(Resource.Id.imageView);
+                    if (imageView != null)
+                        imageView.SetImageResource(ImageId.Value);
                 }
                 if (detailView != null)
                 {

@@ -84,14 +84,14 @@ namespace SolmeMex.Droid.Elements
                     // or one with fewer entries leaves both views without text or listeners.
                     if (_contentElementModel.SubContentElementModelList != null && _contentElementModel.SubContentElementModelList.Count > 1)
                     {
-                        var type = Typeface.CreateFromAsset(Context.Assets,
+                        var typeface = Typeface.CreateFromAsset(Context.Assets,
                      "Content/fonts/roboto/Roboto Slab/RobotoSlab-Light.ttf");
-                        tvFullGuideline.SetTypeface(type, TypefaceStyle.Bold);
+                        tvFullGuideline.SetTypeface(typeface, TypefaceStyle.Bold);
 
                         tvFullGuideline.Text = _contentElementModel.SubContentElementModelList[0].Text;
                         tvFullGuideline.SetOnClickListener(this);
 
-                        tvShortGuideline.SetTypeface(type, TypefaceStyle.Bold);
+                        tvShortGuideline.SetTypeface(typeface, TypefaceStyle.Bold);
 
                         tvShortGuideline.Text = _contentElementModel.SubContentElementModelList[1].Text;
                         tvShortGuideline.SetOnClickListener(this);

@@ -43,9 +43,9 @@ namespace SolmeMex.Droid.Elements
 
                 // Read from assets for each new cell view. The folder name contains a space and
                 // must match exactly.
-                var type = Typeface.CreateFromAsset(Context.Assets,
+                var typeface = Typeface.CreateFromAsset(Context.Assets,
                      "Content/fonts/roboto/Roboto Condensed/RobotoCondensed-Regular.ttf");
-                labelView.SetTypeface(type, TypefaceStyle.Bold);
+                labelView.SetTypeface(typeface, TypefaceStyle.Bold);
 
                 labelView.Text = Caption;
             }

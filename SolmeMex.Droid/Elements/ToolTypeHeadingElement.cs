@@ -45,9 +45,9 @@ namespace SolmeMex.Droid.Elements
 
                 // Read from assets each time a cell view is built. The path must match the asset
                 // file name exactly, spaces included.
-                var type = Typeface.CreateFromAsset(Context.Assets,
+                var typeface = Typeface.CreateFromAsset(Context.Assets,
                      "Content/fonts/roboto/Roboto Slab/RobotoSlab-Light.ttf");
-                detailView.SetTypeface(type, TypefaceStyle.Bold);
+                detailView.SetTypeface(typeface, TypefaceStyle.Bold);
 
                 detailView.Text = Caption;
 

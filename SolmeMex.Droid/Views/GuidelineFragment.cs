@@ -43,8 +43,8 @@ namespace SolmeMex.Droid.Views
             // UnevenRows lets rows such as paragraphs and web views size to their own content.
             Root = new RootElement {UnevenRows = true};
 
-            var set = this.CreateInlineBindingTarget<GuidelineViewModel>();
-            this.Bind(set, v => v.ContentElementModelList, vm => vm.ContentElementModelList, string.Empty, null, null, MvxBindingMode.OneWay);
+            var bindingTarget = this.CreateInlineBindingTarget<GuidelineViewModel>();
+            this.Bind(bindingTarget, v => v.ContentElementModelList, vm => vm.ContentElementModelList, string.Empty, null, null, MvxBindingMode.OneWay);
         }
 
         private List<ContentElementModel> _contentElementModelList = new List<ContentElementModel>();
@@ -56,7 +56,7 @@ namespace SolmeMex.Droid.Views
         /// </summary>
         private void PopulateRoot()
         {
-            var set = this.CreateInlineBindingTarget<GuidelineViewModel>();
+            var bindingTarget = this.CreateInlineBindingTarget<GuidelineViewModel>();
 
             var section = new Section();
             Root.Add(section);
@@ -69,22 +69,22 @@ namespace SolmeMex.Droid.Views
                     if (elementModel.ElementType == "MultiLink")
                     {
                         var multiLinkElement = new MultiLinkElement(elementModel, null, null);
-                        multiLinkElement.Bind(set, element => element.SelectedCommand, vm => vm.NavigateDetailViewCommand);
-                        multiLinkElement.Bind(set, element => element.SelectedCommandExternal, vm => vm.NavigateExternalCommand);
+                        multiLinkElement.Bind(bindingTarget, element => element.SelectedCommand, vm => vm.NavigateDetailViewCommand);
+                        multiLinkElement.Bind(bindingTarget, element => element.SelectedCommandExternal, vm => vm.NavigateExternalCommand);
                         section.Add(multiLinkElement);
                     }
 
                     if (elementModel.ElementType == "Link")
                     {
                         var linkElementView = new GuidelineLinkElement(elementModel, null);
-                        linkElementView.Bind(set, element => element.SelectedCommand, vm => vm.NavigateDetailViewCommand);
+                        linkElementView.Bind(bindingTarget, element => element.SelectedCommand, vm => vm.NavigateDetailViewCommand);
                         section.Add(linkElementView);
                     }
 
                     if (elementModel.ElementType == "Figure")
                     {
                         var linkElementView = new FigureLinkElement(elementModel, null);
-                        linkElementView.Bind(set, element => element.SelectedCommand, vm => vm.NavigateFigureViewCommand);
+                        linkElementView.Bind(bindingTarget, element => element.SelectedCommand, vm => vm.NavigateFigureViewCommand);
                         section.Add(linkElementView);
                     }
 
@@ -123,14 +123,14 @@ namespace SolmeMex.Droid.Views
                     else if (elementModel.ElementType == "NavigationInternal")
                     {
                         var internalNavigationElement = new NavigationElement(elementModel);
-                        internalNavigationElement.Bind(set, element => element.SelectedCommand, vm => vm.ChangeContentCommand);
+                        internalNavigationElement.Bind(bindingTarget, element => element.SelectedCommand, vm => vm.ChangeContentCommand);
                         section.Add(internalNavigationElement);
                     }
 
                     else if (elementModel.ElementType == "NavigationExternal")
                     {
                         var externalNavigationElement = new NavigationElement(elementModel);
-                        externalNavigationElement.Bind(set, element => element.SelectedCommand, vm => vm.NavigateDetailViewCommand);
+                        externalNavigationElement.Bind(bindingTarget, element => element.SelectedCommand, vm => vm.NavigateDetailViewCommand);
                         section.Add(externalNavigationElement);
                     }
 

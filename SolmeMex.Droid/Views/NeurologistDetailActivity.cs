@@ -95,9 +95,9 @@ namespace SolmeMex.Droid.Views
 
             this.CreateInlineBindingTarget<NeurologistDetailViewModel>();
             _bindableProgress = new BindableProgress(this);
-            var set1 = this.CreateBindingSet<NeurologistDetailActivity, NeurologistDetailViewModel>();
-            set1.Bind(_bindableProgress).For(p => p.Visible).To(vm1 => vm1.IsBusy);
-            set1.Apply();
+            var set = this.CreateBindingSet<NeurologistDetailActivity, NeurologistDetailViewModel>();
+            set.Bind(_bindableProgress).For(p => p.Visible).To(viewModel => viewModel.IsBusy);
+            set.Apply();
         }
 
         private void MapAndDirectionsSelected()

@@ -67,7 +67,7 @@ namespace SolmeMex.Droid.Views
 		/// <summary>
 		/// Created once and then only moved, so there is never more than one current-location pin.
 		/// </summary>
-		public Marker _currentLocationMarker { get; set; }
+		public Marker CurrentLocationMarker { get; set; }
 
 		public override void OnActivityCreated(Bundle savedInstanceState)
 		{
@@ -179,16 +179,16 @@ namespace SolmeMex.Droid.Views
 
 			if (_mapArea.HasCurrentLocation)
 			{
-				if (_currentLocationMarker == null)
+				if (CurrentLocationMarker == null)
 				{
 					var currentLocationMarkerOptions =
 						_mapArea.CurrentLocationCoordinates.GetCurrentLocationMarker();
 
-					_currentLocationMarker = _mapFragment.Map.AddMarker(currentLocationMarkerOptions);
+					CurrentLocationMarker = _mapFragment.Map.AddMarker(currentLocationMarkerOptions);
 				}
 				else
 				{
-					_currentLocationMarker.Position = _mapArea.CurrentLocationCoordinates.ToLatLng();
+					CurrentLocationMarker.Position = _mapArea.CurrentLocationCoordinates.ToLatLng();
 				}
 			}
 

@@ -47,15 +47,15 @@ namespace SolmeMex.Droid.Views
         {
             base.OnActivityCreated(savedInstanceState);
 
-            var set = this.CreateInlineBindingTarget<NeurologistTabViewModel>();
+            var bindingTarget = this.CreateInlineBindingTarget<NeurologistTabViewModel>();
             // Two-way so a tab tap updates SelectedTabIndex and a view model change switches the
             // visible tab.
-            this.Bind(set, s => s.CurrentTab, vm => vm.SelectedTabIndex, string.Empty, null, null, MvxBindingMode.TwoWay);
+            this.Bind(bindingTarget, s => s.CurrentTab, vm => vm.SelectedTabIndex, string.Empty, null, null, MvxBindingMode.TwoWay);
 
             _bindableProgress = new BindableProgress(Activity);
-            var set1 = this.CreateBindingSet<NeurologistTabFragment, NeurologistTabViewModel>();
-            set1.Bind(_bindableProgress).For(p => p.Visible).To(vm => vm.IsBusy);
-            set1.Apply();
+            var set = this.CreateBindingSet<NeurologistTabFragment, NeurologistTabViewModel>();
+            set.Bind(_bindableProgress).For(p => p.Visible).To(vm => vm.IsBusy);
+            set.Apply();
         }
 
         public override void OnResume()
@@ -66,8 +66,7 @@ namespace SolmeMex.Droid.Views
             // the user last picked.
             if (!_initialized)
             {
-                var vm = (NeurologistTabViewModel)ViewModel;
-                vm.SetInitialTab();
+                NeurologistTabViewModel.SetInitialTab();
 
                 _initialized = true;
             }
