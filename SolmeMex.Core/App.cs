@@ -26,12 +26,12 @@ namespace SolmeMex.Core
 
 	        // The location assembly is scanned separately because CreatableTypes() without an
 	        // argument covers only this assembly.
-	        var locationAssemble = typeof (LocationService).GetTypeInfo().Assembly;
-            CreatableTypes(locationAssemble)
+	        var locationAssembly = typeof (LocationService).GetTypeInfo().Assembly;
+            CreatableTypes(locationAssembly)
 	            .EndingWith("Repository")
 	            .AsInterfaces()
 	            .RegisterAsLazySingleton();
-            CreatableTypes(locationAssemble)
+            CreatableTypes(locationAssembly)
                 .EndingWith("Service")
                 .AsInterfaces()
                 .RegisterAsLazySingleton();

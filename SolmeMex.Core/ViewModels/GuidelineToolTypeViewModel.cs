@@ -53,7 +53,7 @@ namespace SolmeMex.Core.ViewModels
                     _analyticsService.ClinicianSummaryView(CurrentGuideline);
                     // The disease id is translated into a GuidelineViewModel content id. For
                     // example, Fsh maps to FshClinicianGuideline.
-                    var package = new GuidelineViewModel.InitPackage(GetCurrentClinicianInitPackage());
+                    var package = new GuidelineViewModel.InitPackage(GetCurrentClinicianGuidelineId());
                     ShowViewModel<GuidelineViewModel>(package);
                 });
                 return _navigateClinicianGuidelineCommand;
@@ -68,14 +68,14 @@ namespace SolmeMex.Core.ViewModels
                 {
                     ChangePresentation(new RootPresentationHint());
                     _analyticsService.PatientSummaryView(CurrentGuideline);
-                    var package = new GuidelineViewModel.InitPackage(GetCurrentPatientInitPackage());
+                    var package = new GuidelineViewModel.InitPackage(GetCurrentPatientGuidelineId());
                     ShowViewModel<GuidelineViewModel>(package);
                 });
                 return _navigatePatientGuidelineCommand;
             }
         }
 
-        private string GetCurrentPatientInitPackage()
+        private string GetCurrentPatientGuidelineId()
         {
             switch (CurrentGuideline)
             {
@@ -89,7 +89,7 @@ namespace SolmeMex.Core.ViewModels
             return null;
         }
 
-        private string GetCurrentClinicianInitPackage()
+        private string GetCurrentClinicianGuidelineId()
         {
             switch (CurrentGuideline)
             {
